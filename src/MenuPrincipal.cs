@@ -1,0 +1,70 @@
+using Boo.Lang.Runtime;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MenuPrincipal : MonoBehaviour
+{
+  public GUIStyle estiloFondo;
+  public GUIStyle estiloLogo;
+  public GUIStyle estiloBotonNuevo;
+  public GUIStyle estiloBotonCargarNivel;
+  public GUIStyle estiloContinuar;
+  public GUIStyle estiloRanking;
+  public GUIStyle estiloAyuda;
+  public GUIStyle estiloCreditos;
+  public ControladorDeMenu controladorMenu;
+
+  public void Start()
+  {
+  }
+
+  public void Update()
+  {
+  }
+
+  public void OnGUI()
+  {
+    GUI.Box(new Rect(0.0f, 0.0f, (float) Screen.width, (float) Screen.height), string.Empty, this.estiloFondo);
+    GUI.Box(new Rect((float) Screen.width * 0.05338542f, (float) Screen.height * 0.068359375f, (float) Screen.width * 0.8932292f, (float) Screen.height * 0.4140625f), string.Empty, this.estiloLogo);
+    if (GUI.Button(new Rect(0.0f, (float) Screen.height * 0.5078125f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloBotonNuevo))
+      this.controladorMenu.CambioAMenu(1);
+    if (GUI.Button(new Rect((float) Screen.width * 0.4752604f, (float) Screen.height * 0.5078125f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloBotonCargarNivel))
+      this.controladorMenu.CambioAMenu(2);
+    if (GUI.Button(new Rect(0.0f, (float) Screen.height * 0.6347656f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloContinuar))
+    {
+      // Scans 5 tournaments of 10 levels each for the first level with no stars. A missing key
+      // reads as -1, so it counts as unplayed.
+      int index1 = 0;
+      while (index1 < 5)
+      {
+        for (int index2 = 0; index2 < 10; ++index2)
+        {
+          int num4 = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("EstrellasStage", (object) index1), "_"), (object) index2), -1);
+          Debug.Log((object) RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("torneo ", (object) index1), " nivel "), (object) index2), "estrellas "), (object) num4));
+          // Zero stars counts the same as unplayed.
+          if (num4 <= 0)
+          {
+            // The selected level is one before the found level. Level 0 gives -1, the same as
+            // PersistenteDeMenu's default.
+            this.controladorMenu.datosPersistentes.nivelSeleccionado = index2 - 1;
+            // Scene names are 1-based, so tournament 0 loads StageCarrera_1. If every level has
+            // stars, the button does nothing.
+            Application.LoadLevel(RuntimeServices.op_Addition("StageCarrera_", (object) (index1 + 1)));
+            return;
+          }
+        }
+        ++index1;
+      }
+    }
+    if (GUI.Button(new Rect(0.0f, (float) Screen.height * 0.76171875f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloAyuda))
+      this.controladorMenu.CambioAMenu(3);
+    if (!GUI.Button(new Rect((float) Screen.width * 0.4752604f, (float) Screen.height * 0.76171875f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloCreditos))
+      return;
+    this.controladorMenu.CambioAMenu(4);
+  }
+
+  public virtual void Main()
+  {
+  }
+}
