@@ -137,8 +137,8 @@ public class GUITiroATargets : MonoBehaviour
     }
     
     float minutes = Mathf.Floor(tiempo / 60); 
-    // Seconds are rounded rather than floored, so 59.6 seconds left shows as 0:60 instead of 0:59.
-    float seconds = Mathf.RoundToInt(tiempo % 60);
+    // Seconds are floored, so 59.6 seconds left shows as 0:59.
+    float seconds = Mathf.Floor(tiempo % 60);
     GUI.Label(dimensionesTiroATargets, minutes + ":" + seconds.ToString("00"), estiloCronometro);
     
     GUI.Label(dimensionesNivel, "" + controladorNivel.numTargets, estiloCronometro);
