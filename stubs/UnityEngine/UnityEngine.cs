@@ -288,13 +288,12 @@ namespace UnityEngine
   {
     public Vector3 velocity;
     public bool isKinematic;
-    public float mass = 1;
     internal Vector3 fuerza;
 
     public void AddForce(Vector3 force, ForceMode mode)
     {
       if (mode == ForceMode.Impulse)
-        velocity = velocity + force * (1 / mass);
+        velocity = velocity + force;
       else
         fuerza = fuerza + force;
     }
@@ -397,7 +396,7 @@ namespace UnityEngine
       {
         if (!cuerpo.isKinematic)
         {
-          cuerpo.velocity = cuerpo.velocity + (new Vector3(0, -9.81f, 0) + cuerpo.fuerza * (1 / cuerpo.mass)) * Time.deltaTime;
+          cuerpo.velocity = cuerpo.velocity + (new Vector3(0, -9.81f, 0) + cuerpo.fuerza) * Time.deltaTime;
           cuerpo.transform.position = cuerpo.transform.position + cuerpo.velocity * Time.deltaTime;
         }
         cuerpo.fuerza = Vector3.zero;
