@@ -45,8 +45,6 @@ public class ControladorDeNivel : MonoBehaviour
   
   private float timerAccion;
   
-  private float tiempoStage;
-  
   public virtual void Start()
   {
     // The stage chosen in the menu is one before the stage to play; -1 plays the first.
@@ -57,10 +55,6 @@ public class ControladorDeNivel : MonoBehaviour
       nivelActual = datos.nivelSeleccionado;
       // The menu brings a new one on its next visit.
       Object.Destroy(datos.gameObject);
-    }
-    if(guiTiroATargets)
-    {
-      tiempoStage = guiTiroATargets.tiempo;
     }
     EjecutarAccion(3);
   }
@@ -112,7 +106,6 @@ public class ControladorDeNivel : MonoBehaviour
       {
         numTargets = 0;
         guiTiroATargets.ocultarTimeOut();
-        guiTiroATargets.tiempo = tiempoStage;
         guiTiroATargets.activarCrono();
         SacarOleada();
       }

@@ -100,9 +100,12 @@ public class GUITiroATargets : MonoBehaviour
   public virtual void activarCrono()
   {
     activo = true;
-    // Restarts the countdown from timerTiempo, so timerTiempo must hold the full duration before
-    // this is called.
-    timerTiempo = tiempo;
+    // Restarts the countdown from timerTiempo, which keeps the full duration from the first call.
+    if(timerTiempo == 0)
+    {
+      timerTiempo = tiempo;
+    }
+    tiempo = timerTiempo;
   }
 
   public virtual void desactivarCrono()

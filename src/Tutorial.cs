@@ -57,13 +57,14 @@ public class Tutorial : MonoBehaviour
       this.controladorMenu.playSelect();
       Debug.Log((object) "flecha abajo");
       // Moving down clamps at the last page and hides the down arrow there. With 4 pages, reaching
-      // index 3 hides it.
+      // index 3 hides it. Either way the up arrow is shown.
       ++this.tuteActual;
       // An empty estiloTutoriales leaves tuteActual at -1, and indexing it below fails.
       if (this.tuteActual >= this.estiloTutoriales.Length - 1)
       {
         this.tuteActual = this.estiloTutoriales.Length - 1;
         this.mostrarFlechaAbajo = false;
+        this.mostrarFlechaArriba = true;
       }
       else
         this.mostrarFlechaArriba = true;

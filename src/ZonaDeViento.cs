@@ -24,10 +24,12 @@ public class ZonaDeViento : MonoBehaviour
 
   /// <summary>
   /// Applied every physics step while the ball stays inside, so total push grows with time in the
-  /// zone.
+  /// zone. Trigger messages reach a disabled zone too, so a disabled zone pushes nothing.
   /// </summary>
   public void OnTriggerStay(Collider hit)
   {
+    if (!this.enabled)
+      return;
     this.rgbd = hit.GetComponent(typeof (Rigidbody)) as Rigidbody;
     this.rgbd.AddForce(this.viento, ForceMode.Force);
   }

@@ -93,6 +93,9 @@ public class CarreraTests
     Assert.False(zona.enabled);
     Ejemplo.Comando("wait 1.5");
     Assert.True(zona.enabled);
+    // From the edge of its range the keeper comes back toward the next ball.
+    Ejemplo.Comando("wait 3");
+    Assert.True(Uno<MotorPortero>().transform.position.x > -3.2f);
   }
 
   [Fact]

@@ -414,9 +414,10 @@ namespace UnityEngine
       foreach ((Collider a, Collider b) in ahora)
       {
         string mensaje = solapes.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
+        // As in Unity, trigger messages reach disabled behaviours too.
         foreach (MonoBehaviour m in b.gameObject.componentes.OfType<MonoBehaviour>().ToList())
         {
-          if (Vivo(m))
+          if (m.gameObject.active && !m.destruido)
             Enviar(m, mensaje, a);
         }
       }
