@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -40,8 +39,8 @@ public class MenuPrincipal : MonoBehaviour
       {
         for (int index2 = 0; index2 < 10; ++index2)
         {
-          int num4 = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("EstrellasStage", (object) index1), "_"), (object) index2), -1);
-          Debug.Log((object) RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("torneo ", (object) index1), " nivel "), (object) index2), "estrellas "), (object) num4));
+          int num4 = PlayerPrefs.GetInt("EstrellasStage" + index1 + "_" + index2, -1);
+          Debug.Log("torneo " + index1 + " nivel " + index2 + "estrellas " + num4);
           // Zero stars counts the same as unplayed.
           if (num4 <= 0)
           {
@@ -50,7 +49,7 @@ public class MenuPrincipal : MonoBehaviour
             this.controladorMenu.datosPersistentes.nivelSeleccionado = index2 - 1;
             // Scene names are 1-based, so tournament 0 loads StageCarrera_1. If every level has
             // stars, the button does nothing.
-            Application.LoadLevel(RuntimeServices.op_Addition("StageCarrera_", (object) (index1 + 1)));
+            Application.LoadLevel("StageCarrera_" + (index1 + 1));
             return;
           }
         }

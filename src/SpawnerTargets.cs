@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -21,7 +20,7 @@ public class SpawnerTargets : MonoBehaviour
 
   public void SacarObjetivos(int n)
   {
-    Debug.Log((object) RuntimeServices.op_Addition(RuntimeServices.op_Addition("Sacando ", (object) n), " objetivos"));
+    Debug.Log("Sacando " + n + " objetivos");
     // No new wave starts while targets from the previous wave remain.
     if (this.spawns > 0)
       return;
