@@ -30,7 +30,7 @@ public class GolpeaObjetivo : MonoBehaviour
     // The spawner count must drop before Destroy. The last target hit is what reports
     // TerminaObjetivos.
     this.spawner.RestarSpawn();
-    UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+    UnityEngine.Object.Destroy(this.gameObject);
   }
 
   public void Update()
@@ -38,7 +38,7 @@ public class GolpeaObjetivo : MonoBehaviour
     if (!this.gol)
       return;
     this.timerRestablecer += Time.deltaTime;
-    if ((double) this.timerRestablecer < (double) this.restablecerEn)
+    if (this.timerRestablecer < this.restablecerEn)
       return;
     this.gol = false;
   }

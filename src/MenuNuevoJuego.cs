@@ -16,22 +16,22 @@ public class MenuNuevoJuego : MonoBehaviour
 
   public void Start()
   {
-    this.dimensionesFondo = new Rect(0.0f, 0.0f, (float) Screen.width, (float) Screen.height);
+    this.dimensionesFondo = new Rect(0.0f, 0.0f, Screen.width, Screen.height);
     // Career and challenge buttons share one size: two thirds of the width and 0.2265625 of the
     // height, centred. On 768x1024 that is 512x232 at x=128.
-    this.dimensionesCarrera = new Rect(0.0f, 0.0f, (float) Screen.width * 0.6666667f, (float) Screen.height * 0.2265625f);
-    this.dimensionesCarrera.x = ((float) Screen.width - this.dimensionesCarrera.width) / 2f;
+    this.dimensionesCarrera = new Rect(0.0f, 0.0f, Screen.width * 0.6666667f, Screen.height * 0.2265625f);
+    this.dimensionesCarrera.x = (Screen.width - this.dimensionesCarrera.width) / 2f;
     // The two buttons start at 30% and 50% of the height, so they sit 20% apart and do not
     // overlap.
-    this.dimensionesCarrera.y = (float) Screen.height * 0.3f;
-    this.dimensionesDesafio = new Rect(0.0f, 0.0f, (float) Screen.width * 0.6666667f, (float) Screen.height * 0.2265625f);
-    this.dimensionesDesafio.x = ((float) Screen.width - this.dimensionesDesafio.width) / 2f;
-    this.dimensionesDesafio.y = (float) Screen.height * 0.5f;
+    this.dimensionesCarrera.y = Screen.height * 0.3f;
+    this.dimensionesDesafio = new Rect(0.0f, 0.0f, Screen.width * 0.6666667f, Screen.height * 0.2265625f);
+    this.dimensionesDesafio.x = (Screen.width - this.dimensionesDesafio.width) / 2f;
+    this.dimensionesDesafio.y = Screen.height * 0.5f;
     // The position given here is replaced on the next two lines. Only the width and height from
     // this constructor are kept.
-    this.dimensionesVolver = new Rect((float) Screen.width * 0.065104164f, (float) Screen.height * 0.8203125f, (float) Screen.width * 0.21875f, (float) Screen.height * 0.140625f);
-    this.dimensionesVolver.x = (float) Screen.width * 0.0651f;
-    this.dimensionesVolver.y = (float) Screen.height * 0.88f;
+    this.dimensionesVolver = new Rect(Screen.width * 0.065104164f, Screen.height * 0.8203125f, Screen.width * 0.21875f, Screen.height * 0.140625f);
+    this.dimensionesVolver.x = Screen.width * 0.0651f;
+    this.dimensionesVolver.y = Screen.height * 0.88f;
   }
 
   public void OnGUI()

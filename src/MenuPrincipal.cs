@@ -24,13 +24,13 @@ public class MenuPrincipal : MonoBehaviour
 
   public void OnGUI()
   {
-    GUI.Box(new Rect(0.0f, 0.0f, (float) Screen.width, (float) Screen.height), string.Empty, this.estiloFondo);
-    GUI.Box(new Rect((float) Screen.width * 0.05338542f, (float) Screen.height * 0.068359375f, (float) Screen.width * 0.8932292f, (float) Screen.height * 0.4140625f), string.Empty, this.estiloLogo);
-    if (GUI.Button(new Rect(0.0f, (float) Screen.height * 0.5078125f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloBotonNuevo))
+    GUI.Box(new Rect(0.0f, 0.0f, Screen.width, Screen.height), string.Empty, this.estiloFondo);
+    GUI.Box(new Rect(Screen.width * 0.05338542f, Screen.height * 0.068359375f, Screen.width * 0.8932292f, Screen.height * 0.4140625f), string.Empty, this.estiloLogo);
+    if (GUI.Button(new Rect(0.0f, Screen.height * 0.5078125f, Screen.width * 0.52213544f, Screen.height * 0.16601562f), string.Empty, this.estiloBotonNuevo))
       this.controladorMenu.CambioAMenu(1);
-    if (GUI.Button(new Rect((float) Screen.width * 0.4752604f, (float) Screen.height * 0.5078125f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloBotonCargarNivel))
+    if (GUI.Button(new Rect(Screen.width * 0.4752604f, Screen.height * 0.5078125f, Screen.width * 0.52213544f, Screen.height * 0.16601562f), string.Empty, this.estiloBotonCargarNivel))
       this.controladorMenu.CambioAMenu(2);
-    if (GUI.Button(new Rect(0.0f, (float) Screen.height * 0.6347656f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloContinuar))
+    if (GUI.Button(new Rect(0.0f, Screen.height * 0.6347656f, Screen.width * 0.52213544f, Screen.height * 0.16601562f), string.Empty, this.estiloContinuar))
     {
       // Scans 5 tournaments of 10 levels each for the first level with no stars. A missing key
       // reads as -1, so it counts as unplayed.
@@ -56,9 +56,9 @@ public class MenuPrincipal : MonoBehaviour
         ++index1;
       }
     }
-    if (GUI.Button(new Rect(0.0f, (float) Screen.height * 0.76171875f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloAyuda))
+    if (GUI.Button(new Rect(0.0f, Screen.height * 0.76171875f, Screen.width * 0.52213544f, Screen.height * 0.16601562f), string.Empty, this.estiloAyuda))
       this.controladorMenu.CambioAMenu(3);
-    if (!GUI.Button(new Rect((float) Screen.width * 0.4752604f, (float) Screen.height * 0.76171875f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f), string.Empty, this.estiloCreditos))
+    if (!GUI.Button(new Rect(Screen.width * 0.4752604f, Screen.height * 0.76171875f, Screen.width * 0.52213544f, Screen.height * 0.16601562f), string.Empty, this.estiloCreditos))
       return;
     this.controladorMenu.CambioAMenu(4);
   }

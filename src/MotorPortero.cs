@@ -27,13 +27,13 @@ public class MotorPortero : MonoBehaviour
     // ±1.
     this.direccion = vector3.x / vector3.magnitude;
     // The keeper stops if the ball is behind the home position.
-    if ((double) Vector3.Dot(this.ctrlPortero.posicionPortero.transform.forward, (balon.position - this.ctrlPortero.posicionPortero.transform.position).normalized) < 0.0)
+    if (Vector3.Dot(this.ctrlPortero.posicionPortero.transform.forward, (balon.position - this.ctrlPortero.posicionPortero.transform.position).normalized) < 0.0f)
       this.direccion = 0.0f;
     // Past rangoMovimiento from home the keeper stops moving outward, but may still move back.
-    if ((double) Vector3.Distance(this.ctrlPortero.posicionPortero.transform.position, this.estaTransformacion.position) > (double) this.ctrlPortero.rangoMovimiento && (double) Vector3.Dot(this.ctrlPortero.posicionPortero.transform.right * this.direccion, this.estaTransformacion.position - this.ctrlPortero.posicionPortero.transform.position) > 0.0)
+    if (Vector3.Distance(this.ctrlPortero.posicionPortero.transform.position, this.estaTransformacion.position) > this.ctrlPortero.rangoMovimiento && Vector3.Dot(this.ctrlPortero.posicionPortero.transform.right * this.direccion, this.estaTransformacion.position - this.ctrlPortero.posicionPortero.transform.position) > 0.0f)
       this.direccion = 0.0f;
     // Below 0.2 units from the ball the keeper holds still to avoid jitter.
-    if ((double) Vector3.Distance(this.estaTransformacion.position, balon.position) < 0.200000002980232)
+    if (Vector3.Distance(this.estaTransformacion.position, balon.position) < 0.2f)
       this.direccion = 0.0f;
     this.estaTransformacion.position = this.estaTransformacion.position + this.ctrlPortero.posicionPortero.transform.right * this.direccion * this.velocidad * Time.deltaTime;
   }

@@ -49,7 +49,7 @@ public class Pateador : MonoBehaviour
       this.ignoreOnce = false;
     else if (Input.GetMouseButtonDown(0))
       this.mouse = Input.mousePosition;
-    else if (Input.GetMouseButtonUp(0) && (double) Vector3.Distance(Input.mousePosition, this.mouse) > 30.0)
+    else if (Input.GetMouseButtonUp(0) && Vector3.Distance(Input.mousePosition, this.mouse) > 30.0)
     {
       this.mouse = Input.mousePosition - this.mouse;
       // Screen x is negated so the ball follows the swipe in the world. 0.002 per pixel means a

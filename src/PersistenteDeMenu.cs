@@ -14,7 +14,7 @@ public class PersistenteDeMenu : MonoBehaviour
   /// <summary>
   /// Survives scene loads so the chosen level carries into the stage scene.
   /// </summary>
-  public void Awake() => UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object) this.transform.gameObject);
+  public void Awake() => UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
 
   public virtual void Main()
   {

@@ -14,7 +14,7 @@ public class Porteria : MonoBehaviour
   {
     // Turns the wind off once the ball reaches the goal, so it cannot drift afterwards. The check
     // allows no wind zone to be assigned.
-    if ((bool) viento)
+    if (viento)
       viento.enabled = false;
     // The entering collider must carry a Rigidbody.
     Rigidbody component = hit.GetComponent(typeof (Rigidbody)) as Rigidbody;

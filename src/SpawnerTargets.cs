@@ -28,7 +28,7 @@ public class SpawnerTargets : MonoBehaviour
     {
       // Random offset within ±rangoX and ±rangoY in world axes. The -90° X turn orients the
       // prefab.
-      GameObject gameObject = UnityEngine.Object.Instantiate((UnityEngine.Object) this.prefabTarget, this.transform.position + new Vector3(UnityEngine.Random.Range(-this.rangoX, this.rangoX), UnityEngine.Random.Range(-this.rangoY, this.rangoY), 0.0f), this.transform.rotation * Quaternion.Euler(-90f, 0.0f, 0.0f)) as GameObject;
+      GameObject gameObject = UnityEngine.Object.Instantiate(this.prefabTarget, this.transform.position + new Vector3(UnityEngine.Random.Range(-this.rangoX, this.rangoX), UnityEngine.Random.Range(-this.rangoY, this.rangoY), 0.0f), this.transform.rotation * Quaternion.Euler(-90f, 0.0f, 0.0f)) as GameObject;
       GolpeaObjetivo component = gameObject.GetComponent(typeof (GolpeaObjetivo)) as GolpeaObjetivo;
       component.controlador = this.controlador;
       component.spawner = this;

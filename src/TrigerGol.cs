@@ -30,7 +30,7 @@ public class TrigerGol : MonoBehaviour
     if (!this.gol)
       return;
     this.timerRestablecer += Time.deltaTime;
-    if ((double) this.timerRestablecer < (double) this.restablecerEn)
+    if (this.timerRestablecer < this.restablecerEn)
       return;
     this.gol = false;
   }

@@ -35,7 +35,7 @@ public class TriggerFallo : MonoBehaviour
     if (!this.fallo)
       return;
     this.timerRestablecer += Time.deltaTime;
-    if ((double) this.timerRestablecer < (double) this.restablecerEn)
+    if (this.timerRestablecer < this.restablecerEn)
       return;
     this.fallo = false;
   }

@@ -27,26 +27,26 @@ public class Tutorial : MonoBehaviour
 
   public void Start()
   {
-    this.dimensionesBtnAyuda = new Rect(0.0f, 0.0f, (float) Screen.width * 0.52213544f, (float) Screen.height * 0.16601562f);
-    this.dimensionesBtnAyuda.x = ((float) Screen.width - this.dimensionesBtnAyuda.width) / 2f;
-    this.dimensionesBtnAyuda.y = (float) Screen.height * 0.05f;
-    this.dimensionesBtnVolver = new Rect(0.0f, 0.0f, (float) Screen.width * 0.21875f, (float) Screen.height * 0.140625f);
-    this.dimensionesBtnVolver.x = (float) Screen.width * 0.02f;
-    this.dimensionesBtnVolver.y = (float) Screen.height * 0.9f;
-    this.dimensionesBtnArriba = new Rect(0.0f, 0.0f, (float) Screen.width * 0.0625f, (float) Screen.height * 0.040039062f);
-    this.dimensionesBtnArriba.x = ((float) Screen.width - this.dimensionesBtnArriba.width) / 2f;
-    this.dimensionesBtnArriba.y = (float) Screen.height * 0.025f;
-    this.dimensionesBtnAbajo = new Rect(0.0f, 0.0f, (float) Screen.width * 0.098958336f, (float) Screen.height * 0.064453125f);
-    this.dimensionesBtnAbajo.x = ((float) Screen.width - this.dimensionesBtnAbajo.width) / 2f;
-    this.dimensionesBtnAbajo.y = (float) Screen.height * 0.92f;
-    this.dimensionesTute = new Rect(0.0f, 0.0f, (float) Screen.width * 0.8151042f, (float) Screen.height * 0.51171875f);
-    this.dimensionesTute.x = ((float) Screen.width - this.dimensionesTute.width) / 2f;
-    this.dimensionesTute.y = ((float) Screen.height - this.dimensionesTute.height) / 2f;
+    this.dimensionesBtnAyuda = new Rect(0.0f, 0.0f, Screen.width * 0.52213544f, Screen.height * 0.16601562f);
+    this.dimensionesBtnAyuda.x = (Screen.width - this.dimensionesBtnAyuda.width) / 2f;
+    this.dimensionesBtnAyuda.y = Screen.height * 0.05f;
+    this.dimensionesBtnVolver = new Rect(0.0f, 0.0f, Screen.width * 0.21875f, Screen.height * 0.140625f);
+    this.dimensionesBtnVolver.x = Screen.width * 0.02f;
+    this.dimensionesBtnVolver.y = Screen.height * 0.9f;
+    this.dimensionesBtnArriba = new Rect(0.0f, 0.0f, Screen.width * 0.0625f, Screen.height * 0.040039062f);
+    this.dimensionesBtnArriba.x = (Screen.width - this.dimensionesBtnArriba.width) / 2f;
+    this.dimensionesBtnArriba.y = Screen.height * 0.025f;
+    this.dimensionesBtnAbajo = new Rect(0.0f, 0.0f, Screen.width * 0.098958336f, Screen.height * 0.064453125f);
+    this.dimensionesBtnAbajo.x = (Screen.width - this.dimensionesBtnAbajo.width) / 2f;
+    this.dimensionesBtnAbajo.y = Screen.height * 0.92f;
+    this.dimensionesTute = new Rect(0.0f, 0.0f, Screen.width * 0.8151042f, Screen.height * 0.51171875f);
+    this.dimensionesTute.x = (Screen.width - this.dimensionesTute.width) / 2f;
+    this.dimensionesTute.y = (Screen.height - this.dimensionesTute.height) / 2f;
   }
 
   public void OnGUI()
   {
-    GUI.Box(new Rect(0.0f, 0.0f, (float) Screen.width, (float) Screen.height), string.Empty, this.estiloFondo);
+    GUI.Box(new Rect(0.0f, 0.0f, Screen.width, Screen.height), string.Empty, this.estiloFondo);
     // This button is decorative and its result is ignored.
     GUI.Button(this.dimensionesBtnAyuda, string.Empty, this.estiloAyuda);
     if (GUI.Button(this.dimensionesBtnVolver, string.Empty, this.estiloVolver))
@@ -54,7 +54,7 @@ public class Tutorial : MonoBehaviour
     if (this.mostrarFlechaAbajo && GUI.Button(this.dimensionesBtnAbajo, string.Empty, this.estiloFlechaAbajo))
     {
       this.controladorMenu.playSelect();
-      Debug.Log((object) "flecha abajo");
+      Debug.Log("flecha abajo");
       // Moving down clamps at the last page and hides the down arrow there. With 4 pages, reaching
       // index 3 hides it. Either way the up arrow is shown.
       ++this.tuteActual;
@@ -71,7 +71,7 @@ public class Tutorial : MonoBehaviour
     if (this.mostrarFlechaArriba && GUI.Button(this.dimensionesBtnArriba, string.Empty, this.estiloFlechaArriba))
     {
       this.controladorMenu.playSelect();
-      Debug.Log((object) "flecha arriba");
+      Debug.Log("flecha arriba");
       // Moving up clamps at 0 and hides the up arrow. Any other page re-shows the down arrow.
       --this.tuteActual;
       if (this.tuteActual < 0)

@@ -16,7 +16,7 @@ public class ZonaDeViento : MonoBehaviour
   /// <summary>
   /// A horizontal vector of length 3, rotated about Y from Vector3.left.
   /// </summary>
-  public void CrearVientoAleatorio() => this.viento = Quaternion.Euler(0.0f, (float) UnityEngine.Random.Range(0, -180), 0.0f) * Vector3.left * 3f;
+  public void CrearVientoAleatorio() => this.viento = Quaternion.Euler(0.0f, UnityEngine.Random.Range(0, -180), 0.0f) * Vector3.left * 3f;
 
   public void Update()
   {
