@@ -22,8 +22,7 @@ public class GolpeaObjetivo : MonoBehaviour
     // The gol flag blocks a second hit being counted before this object is destroyed.
     if (this.gol)
       return;
-    Rigidbody component = hit.GetComponent(typeof (Rigidbody)) as Rigidbody;
-    component.velocity = Vector3.zero;
+    (hit.GetComponent(typeof (Rigidbody)) as Rigidbody).velocity = Vector3.zero;
     this.gol = true;
     this.timerRestablecer = 0.0f;
     this.controlador.GolpeObjetivo();

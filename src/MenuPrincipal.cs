@@ -34,26 +34,26 @@ public class MenuPrincipal : MonoBehaviour
     {
       // Scans 5 tournaments of 10 levels each for the first level with no stars. A missing key
       // reads as -1, so it counts as unplayed.
-      int index1 = 0;
-      while (index1 < 5)
+      int torneo = 0;
+      while (torneo < 5)
       {
-        for (int index2 = 0; index2 < 10; ++index2)
+        for (int nivel = 0; nivel < 10; ++nivel)
         {
-          int num4 = PlayerPrefs.GetInt("EstrellasStage" + index1 + "_" + index2, -1);
-          Debug.Log("torneo " + index1 + " nivel " + index2 + "estrellas " + num4);
+          int estrellas = PlayerPrefs.GetInt("EstrellasStage" + torneo + "_" + nivel, -1);
+          Debug.Log("torneo " + torneo + " nivel " + nivel + "estrellas " + estrellas);
           // Zero stars counts the same as unplayed.
-          if (num4 <= 0)
+          if (estrellas <= 0)
           {
             // The selected level is one before the found level. Level 0 gives -1, the same as
             // PersistenteDeMenu's default.
-            this.controladorMenu.datosPersistentes.nivelSeleccionado = index2 - 1;
+            this.controladorMenu.datosPersistentes.nivelSeleccionado = nivel - 1;
             // Scene names are 1-based, so tournament 0 loads StageCarrera_1. If every level has
             // stars, the button does nothing.
-            Application.LoadLevel("StageCarrera_" + (index1 + 1));
+            Application.LoadLevel("StageCarrera_" + (torneo + 1));
             return;
           }
         }
-        ++index1;
+        ++torneo;
       }
     }
     if (GUI.Button(new Rect(0.0f, Screen.height * 0.76171875f, Screen.width * 0.52213544f, Screen.height * 0.16601562f), string.Empty, this.estiloAyuda))

@@ -22,10 +22,10 @@ public class MotorPortero : MonoBehaviour
     Transform balon = this.ctrlPortero.balon;
     // Ball position in the keeper's local space, at the keeper's own height, so only horizontal
     // offset counts.
-    Vector3 vector3 = this.transform.InverseTransformPoint(new Vector3(balon.position.x, this.transform.position.y, balon.position.z));
+    Vector3 balonLocal = this.transform.InverseTransformPoint(new Vector3(balon.position.x, this.transform.position.y, balon.position.z));
     // Normalised lateral part, in [-1, 1]. Ball straight ahead gives 0, fully to the side gives
     // ±1.
-    this.direccion = vector3.x / vector3.magnitude;
+    this.direccion = balonLocal.x / balonLocal.magnitude;
     // The keeper stops if the ball is behind the home position.
     if (Vector3.Dot(this.ctrlPortero.posicionPortero.transform.forward, (balon.position - this.ctrlPortero.posicionPortero.transform.position).normalized) < 0.0f)
       this.direccion = 0.0f;

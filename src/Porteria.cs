@@ -17,8 +17,7 @@ public class Porteria : MonoBehaviour
     if (viento)
       viento.enabled = false;
     // The entering collider must carry a Rigidbody.
-    Rigidbody component = hit.GetComponent(typeof (Rigidbody)) as Rigidbody;
-    component.velocity = Vector3.zero;
+    (hit.GetComponent(typeof (Rigidbody)) as Rigidbody).velocity = Vector3.zero;
   }
 
   public void Update()

@@ -28,10 +28,10 @@ public class SpawnerTargets : MonoBehaviour
     {
       // Random offset within ±rangoX and ±rangoY in world axes. The -90° X turn orients the
       // prefab.
-      GameObject gameObject = UnityEngine.Object.Instantiate(this.prefabTarget, this.transform.position + new Vector3(UnityEngine.Random.Range(-this.rangoX, this.rangoX), UnityEngine.Random.Range(-this.rangoY, this.rangoY), 0.0f), this.transform.rotation * Quaternion.Euler(-90f, 0.0f, 0.0f)) as GameObject;
-      GolpeaObjetivo component = gameObject.GetComponent(typeof (GolpeaObjetivo)) as GolpeaObjetivo;
-      component.controlador = this.controlador;
-      component.spawner = this;
+      GameObject target = UnityEngine.Object.Instantiate(this.prefabTarget, this.transform.position + new Vector3(UnityEngine.Random.Range(-this.rangoX, this.rangoX), UnityEngine.Random.Range(-this.rangoY, this.rangoY), 0.0f), this.transform.rotation * Quaternion.Euler(-90f, 0.0f, 0.0f)) as GameObject;
+      GolpeaObjetivo objetivo = target.GetComponent(typeof (GolpeaObjetivo)) as GolpeaObjetivo;
+      objetivo.controlador = this.controlador;
+      objetivo.spawner = this;
       // spawns counts live targets. RestarSpawn decrements it on each hit.
       ++this.spawns;
     }
